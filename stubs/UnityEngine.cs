@@ -22,9 +22,15 @@ namespace UnityEngine
         public Collider collider { get; set; }
     }
 
-    public class Collider { }
+    public class Collider
+    {
+    }
 
-    public class AnimationCurve { }
+    public class AnimationCurve
+    {
+    }
 
-    public struct Vector2 { }
+    public struct Vector2
+    {
+    }
 }
