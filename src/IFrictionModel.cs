@@ -4,7 +4,7 @@ namespace PELLANOR.WheelController3D
 {
     /// <summary>
     /// Tire friction model that a wheel steps once per physics update, updating its spin W and setting
-    /// the slips Sx, Sy and the forces Fx, Fy.
+    /// Fx, Sy and Fy (Sx too when there is no grip).
     /// </summary>
     public interface IFrictionModel
     {
