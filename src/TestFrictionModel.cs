@@ -39,9 +39,10 @@ namespace PELLANOR.WheelController3D
 
             // Wheel Speed
             W += Tm / I * dt;
-            // Flips brake torque so it opposes the current spin direction.
+            // Flips brake torque so it opposes the current spin direction; it can stop the wheel but
+            // never spin it the other way.
             Tb *= (W > 0 ? -1.0f : 1.0f);
-            W += Tb / I * dt;
+            W += Mathf.Clamp(Tb / I * dt, -Mathf.Abs(W), Mathf.Abs(W));
 
 
             // Wheel slip
@@ -73,9 +74,9 @@ namespace PELLANOR.WheelController3D
             }
 
             Sy = Sy < -1f ? -1f : Sy > 1f ? 1f : Sy;
-            float Sy1 = Sy < 0 ? -1f : 1f;
+            float Sy1 = Sy < 0 ? -1f : Sy > 0 ? 1f : 0f;
 
-            // Uses only the sign of Sy, so lateral force is always the full ±D2.
+            // Uses only the sign of Sy, so lateral force is the full ±D2, or none without slip.
             Fy = -Sy1 * D2; // negative sign to push in opposite direction of sliding 
             if (D2 < 0.001f)
             {

@@ -9,6 +9,8 @@ namespace UnityEngine
 
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
 
+        public static float Abs(float f) => MathF.Abs(f);
+
         public static float Exp(float power) => MathF.Exp(power);
 
         public static float Atan(float f) => MathF.Atan(f);

@@ -29,6 +29,9 @@ namespace PELLANOR.WheelController3D.Tests
             Near(-1555.5556, r.Fx);
             Near(0.04758828, r.Sy);
             Near(-3934.6934, r.Fy);
+            r = Step(0f, 100f, 0f, 0f, 0f, 5000f);
+            Near(0, r.Fx);
+            Near(0, r.Fy);
         }
 
         [Fact]
@@ -36,7 +39,7 @@ namespace PELLANOR.WheelController3D.Tests
         {
             var r = Step(0f, 41f, 0f, 0f, 100f, 5000f);
             Near(5414.2604, r.Fx);
-            Near(-7869.3868, r.Fy);
+            Near(0, r.Fy);
             Near(83.347219, r.W);
             r = Step(0f, 42f, 0f, 0f, -100f, 20000f);
             Near(-13355.218, r.Fx);
