@@ -48,7 +48,7 @@ namespace PELLANOR.WheelController3D
             // Wheel slip
             float T = D * R;
             // Torque that would bring the wheel to road speed (Vx/R) within this step.
-            float Sx0 = ((W - Vx / R) * I) / (float)dt;
+            float Sx0 = ((W - Vx / R) * I) / dt;
             // Caps that torque at the grip limit D*R, so the wheel only keeps excess spin when
             // grip saturates.
             Sx0 = Sx0 < -T ? -T : Sx0 > T ? T : Sx0;
@@ -70,7 +70,7 @@ namespace PELLANOR.WheelController3D
             {
                 // Below 0.3 speed, atan of Vy/absVx is unstable, so slip comes from lateral speed
                 // instead.
-                Sy = Vy * (0.002f / (float)dt);
+                Sy = Vy * (0.002f / dt);
             }
 
             Sy = Sy < -1f ? -1f : Sy > 1f ? 1f : Sy;
