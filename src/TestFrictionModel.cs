@@ -35,7 +35,7 @@ namespace PELLANOR.WheelController3D
             }
 
             float D2 = 20000f * (1 - Mathf.Exp(-1e-4f * L)); // Lateral Peak Factor
-            float absVx = Vx < 0.0f ? -Vx : Vx; // == fabs(Vx)
+            float absVx = Mathf.Abs(Vx);
 
             // Wheel Speed
             W += Tm / I * dt;
